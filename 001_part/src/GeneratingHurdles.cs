@@ -144,11 +144,11 @@ public class GeneratingHurdles : MonoBehaviour {
 		hurdle.renderer.sortingOrder=order;
 
 		// At exactly an eighth of the distance neither branch runs and spawning stops for good.
-		if(ourCar.transform.localPosition.x < totelDis/8f  && !LifeController.isGameOver)
+		if(ourCar.transform.localPosition.x < totelDis/8f  && !Race3LifeController.isGameOver)
 		{
 			Invoke("generateHurdle",firstTime);
 		}
-		else if(ourCar.transform.localPosition.x > totelDis/8f  && !LifeController.isGameOver)
+		else if(ourCar.transform.localPosition.x > totelDis/8f  && !Race3LifeController.isGameOver)
 		{
 			// Both second-phase rows start 10 units past the last single obstacle before their
 			// first 9 unit step.
@@ -412,7 +412,7 @@ public class GeneratingHurdles : MonoBehaviour {
 		}
 		
 		// Spawning stops 40 units before the finish, or on game over.
-		if(ourCar.transform.localPosition.x < totelDis-40f && !LifeController.isGameOver)
+		if(ourCar.transform.localPosition.x < totelDis-40f && !Race3LifeController.isGameOver)
 		{
 			Invoke("generateHurdle2",secondTime);
 		}

@@ -62,7 +62,7 @@ public class Race1CarController : MonoBehaviour {
 
 	void Update () {
 		
-				if (!LifeController.isGameOver) {
+				if (!Race3LifeController.isGameOver) {
 			if (Gestures.ups) {
 				// Swipes that arrive during a lane change are used up but ignored, because the
 				// flag is still cleared below.

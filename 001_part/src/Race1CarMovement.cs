@@ -81,7 +81,7 @@ public class Race1CarMovement : MonoBehaviour {
 	void FixedUpdate()
 	{
 		
-		if (!LifeController.isGameOver) {
+		if (!Race3LifeController.isGameOver) {
 			
 			
 			
