@@ -370,11 +370,11 @@ public class GeneratingHurdles : MonoBehaviour {
 						coinPositionX ++;
 						Vector3 hurdlePosition = new Vector3(
 							coinPositionX,
-							hurdlePositionY[1],
+							hurdlePositionY[0],
 							0f);
 						
 						GameObject hurdle = Instantiate (coin,hurdlePosition,transform.rotation) as GameObject;
-						hurdle.renderer.sortingOrder=4;
+						hurdle.renderer.sortingOrder=8;
 					}
 				}
 			}
