@@ -59,7 +59,7 @@ namespace UnityEngine
 		public Sprite sprite;
 	}
 
-	public enum ForceMode2D { Force, Impulse }
+	public enum ForceMode2D { Force }
 
 	public class PhysicsMaterial2D : Object { }
 
