@@ -15,7 +15,7 @@ public static class Scenes
 		public ParticleSystem smoke;
 	}
 
-	public static GameObject Make(string name, float x, float y, GameObject parent = null)
+	static GameObject Make(string name, float x, float y, GameObject parent = null)
 	{
 		GameObject made = new GameObject(name);
 		if (parent != null)

@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static readonly List<(MonoBehaviour behaviour, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
 		/// <summary>What OnGUI drew in the last step.</summary>
 		public static readonly List<string> drawn = new List<string>();
-		public static float time;
+		internal static float time;
 		public static int loadedLevel = -1;
 		public static bool quitAsked;
 
