@@ -143,7 +143,7 @@ public class CarMovement : MonoBehaviour {
             rigidbody2D.isKinematic = true;
             dir = 0f;
 
-            if (gameObject.transform.localPosition.x >= finalPosition)
+            if (gameObject.transform.localPosition.x <= finalPosition)
             {
                 gameObject.transform.position = new Vector3(finalPosition, gameObject.transform.position.y, 0.0f);
             }
@@ -155,7 +155,7 @@ public class CarMovement : MonoBehaviour {
             rigidbody2D.isKinematic = true;
             dir = 0f;
 
-            if (gameObject.transform.localPosition.x <= finalPosition)
+            if (gameObject.transform.localPosition.x >= finalPosition)
             {
                 gameObject.transform.position = new Vector3(finalPosition, gameObject.transform.position.y, 0.0f);
             }

@@ -114,7 +114,7 @@ public class CarMovement1 : MonoBehaviour {
 			rigidbody2D.isKinematic = true;
 			dir = 0f;
 			
-			if(gameObject.transform.position.x >= finalPosition)
+			if(gameObject.transform.position.x <= finalPosition)
 			{
 				gameObject.transform.position = new Vector3(finalPosition, gameObject.transform.position.y , 0.0f);
 			}
@@ -126,7 +126,7 @@ public class CarMovement1 : MonoBehaviour {
 			rigidbody2D.isKinematic = true;
 			dir = 0f;
 			
-			if(gameObject.transform.position.x <= finalPosition)
+			if(gameObject.transform.position.x >= finalPosition)
 			{
 				gameObject.transform.position = new Vector3(finalPosition, gameObject.transform.position.y , 0.0f);
 			}

@@ -66,7 +66,7 @@ public class Race3CarMovement : MonoBehaviour {
 			}
 			slope = transform.localEulerAngles.z;
 			if(this.gameObject.transform.localPosition.x < finalPosition){
-			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed - (dir * accelerationRate - ((gravity * Mathf.Sin(Mathf.Deg2Rad)) *80f)) * Time.deltaTime,maxFwdSpeed,maxBwdSpeed);
+			motorBack.motorSpeed = Mathf.Clamp(motorBack.motorSpeed - (dir * accelerationRate - ((gravity * Mathf.Sin(slope * Mathf.Deg2Rad)) *80f)) * Time.deltaTime,maxFwdSpeed,maxBwdSpeed);
 			}
 			//brake
 			if(this.gameObject.transform.localPosition.x > finalPosition){
