@@ -51,7 +51,7 @@ public class Race3CarController : MonoBehaviour {
 	}	
 	// Update is called once per frame
 	void Update () {
-		if(Utility.isClicked_2D(cotrollerCollider.GetComponent<Collider2D>().collider2D)){
+		if(Utility.isClicked_2D(cotrollerCollider.GetComponent<Collider2D>())){
 			// At most two jumps are allowed until a collision with a "Tyres"-tagged object resets
 			// jumpNo.
 			if(jumpNo < 2){

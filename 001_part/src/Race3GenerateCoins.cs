@@ -39,7 +39,7 @@ public class Race3GenerateCoins : MonoBehaviour {
 		for(int i = 0;i<randomCoins ;i ++ ){
 			coinPositionX += UnityEngine.Random.Range(2f,5f);
 			coinPosition = new Vector3(coinPositionX, coinPositionY[0],0f);
-			GameObject clone = (GameObject)Instantiate(coin, coinPosition,transform.rotation);
+			Instantiate(coin, coinPosition,transform.rotation);
 		}
 		coinPositionX += 40f;
 		randomCoins = randomCoins/3;
@@ -60,7 +60,7 @@ public class Race3GenerateCoins : MonoBehaviour {
 		for(int i = 0;i<randomCoins ;i ++ ){
 			coinsPositionX2 += 1;
 			Vector3 coinPosition1 = new Vector3(coinsPositionX2, coinPositionY[1],0f);
-			GameObject clone = (GameObject)Instantiate(coin, coinPosition1,transform.rotation);
+			Instantiate(coin, coinPosition1,transform.rotation);
 		}
 		coinsPositionX2 = tempPos;
 		// coinPositionY[1] stays raised afterwards, so generateCoins3 stacks its rows above these.
@@ -79,7 +79,7 @@ public class Race3GenerateCoins : MonoBehaviour {
 		for(int i = 0;i<randomCoins ;i ++ ){
 			coinsPositionX3 += 1;
 			Vector3 coinPosition1 = new Vector3(coinsPositionX3, coinPositionY[1],0f);
-			GameObject clone = (GameObject)Instantiate(coin, coinPosition1,transform.rotation);
+			Instantiate(coin, coinPosition1,transform.rotation);
 		}
 		coinsPositionX3 = tempPos;
 		coinPositionY[1] += 1;

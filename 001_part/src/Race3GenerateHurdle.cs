@@ -34,7 +34,7 @@ public class Race3GenerateHurdle : MonoBehaviour {
 		for(int i = 0;i<randomCoins ;i ++ ){
 			hurdlePositionX += UnityEngine.Random.Range(10f,15f);
 			hurdlePosition = new Vector3(hurdlePositionX, hurdlePositionY,0f);
-			GameObject clone = (GameObject)Instantiate(hurdlePrefab,hurdlePosition,transform.rotation);
+			Instantiate(hurdlePrefab,hurdlePosition,transform.rotation);
 		}
 		hurdlePositionX += 5f;
 		}
