@@ -16,7 +16,7 @@ public class Race3GenerateHurdle : MonoBehaviour {
 		hurdlePositionX = cameraTransform.position.x + 12f;
 		ourCar = carBody[PrefsData.selectedCar()];
 		totelDis = ourCar.GetComponent<Race3CarMovement>().finalPosition;
-		Invoke("generateCoins1",1f);
+		Invoke("generateHurdles",1f);
 	}
 	
 	// Update is called once per frame
@@ -27,11 +27,11 @@ public class Race3GenerateHurdle : MonoBehaviour {
 	/// Places two groups of 2–3 hurdles spaced 10–15 units apart, with an extra 5 units between the
 	/// groups.
 	/// </summary>
-	void generateCoins1(){
+	void generateHurdles(){
 		
-		int randomCoins = UnityEngine.Random.Range(2,4);
+		int randomHurdles = UnityEngine.Random.Range(2,4);
 		for(int j= 0 ; j < 2;j++){
-		for(int i = 0;i<randomCoins ;i ++ ){
+		for(int i = 0;i<randomHurdles ;i ++ ){
 			hurdlePositionX += UnityEngine.Random.Range(10f,15f);
 			hurdlePosition = new Vector3(hurdlePositionX, hurdlePositionY,0f);
 			Instantiate(hurdlePrefab,hurdlePosition,transform.rotation);
