@@ -80,17 +80,17 @@ public class CarMovement : MonoBehaviour {
                 }
                 else
                 {
-                    float a = finalPosition - initialPosition;
-                    // Fraction of the trip left. At x 18 of 0 to 20, b is 0.1, which is raised to
+                    float span = finalPosition - initialPosition;
+                    // Fraction of the trip left. At x 18 of 0 to 20, it is 0.1, which is raised to
                     // 0.299, so the car never crawls below about 30% of maxSpeed.
-                    float b = (finalPosition - gameObject.transform.localPosition.x) / a;
+                    float fractionLeft = (finalPosition - gameObject.transform.localPosition.x) / span;
 
-                    if (b < 0.3f)
+                    if (fractionLeft < 0.3f)
                     {
-                        b = 0.29900002f;
+                        fractionLeft = 0.29900002f;
                     }
 
-                    motorBack.motorSpeed = maxSpeed * b;
+                    motorBack.motorSpeed = maxSpeed * fractionLeft;
                 }
             }
             else if (dir == -1)
@@ -104,17 +104,17 @@ public class CarMovement : MonoBehaviour {
                 }
                 else
                 {
-                    float c = finalPosition - initialPosition;
-                    // Both numerator and span are negative here, so g is still the positive
+                    float span = finalPosition - initialPosition;
+                    // Both numerator and span are negative here, so the result is still the positive
                     // fraction left.
-                    float g = (finalPosition - gameObject.transform.localPosition.x) / c;
+                    float fractionLeft = (finalPosition - gameObject.transform.localPosition.x) / span;
 
-                    if (g < 0.3f)
+                    if (fractionLeft < 0.3f)
                     {
-                        g = 0.29900002f;
+                        fractionLeft = 0.29900002f;
                     }
 
-                    motorBack.motorSpeed = maxSpeed * g;
+                    motorBack.motorSpeed = maxSpeed * fractionLeft;
                 }
             }
         }

@@ -82,15 +82,15 @@ public class CarMovement1 : MonoBehaviour {
 				else
 				{
 
-					float a = finalPosition - initialPosition;
-					float b = (finalPosition - gameObject.transform.localPosition.x)/a;
+					float span = finalPosition - initialPosition;
+					float fractionLeft = (finalPosition - gameObject.transform.localPosition.x)/span;
 					// Remaining fraction, floored at 0.299. At x 19 of 0 to 20, 0.05 becomes
 					// 0.299.
-					if(b < 0.3f)
+					if(fractionLeft < 0.3f)
 					{
-						b = 0.29900002f;
+						fractionLeft = 0.29900002f;
 					}
-					motorBack.motorSpeed = (maxSpeed)*b;
+					motorBack.motorSpeed = (maxSpeed)*fractionLeft;
 				}
 			}
 		}
