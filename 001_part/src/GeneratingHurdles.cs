@@ -67,68 +67,68 @@ public class GeneratingHurdles : MonoBehaviour {
 		coinPositionX = coinPositionX+9f;
 		// Assumes hurdlePositionY holds exactly three lanes; the lane index also picks which other
 		// two lanes get coins.
-		int a= Random.Range(0,hurdlePositionY.Length);
+		int lane= Random.Range(0,hurdlePositionY.Length);
 		// Sorting order follows the lane: index 0 draws at 8, index 1 at 4, index 2 at 0, so
 		// nearer lanes cover farther ones.
 		int order = 4;
-		if(a == 0)
+		if(lane == 0)
 		{
 			order = 8;
 			for(int i=0;i< conesLimit1;i++)
 			{
 				coinPositionX ++;
-				Vector3 smallHurdlePosition = new Vector3(
+				Vector3 firstCoinPosition = new Vector3(
 					coinPositionX,
 					hurdlePositionY[1],
 					0f);
-				Vector3 longHurdlePosition = new Vector3(
+				Vector3 secondCoinPosition = new Vector3(
 					coinPositionX,
 					hurdlePositionY[2],
 					0f);
-				GameObject smallHurdle = Instantiate (coin,smallHurdlePosition,transform.rotation) as GameObject;
-				GameObject longhurdle = Instantiate (coin,longHurdlePosition,transform.rotation) as GameObject;
-				smallHurdle.renderer.sortingOrder=4;
-				longhurdle.renderer.sortingOrder=0;
+				GameObject firstCoin = Instantiate (coin,firstCoinPosition,transform.rotation) as GameObject;
+				GameObject secondCoin = Instantiate (coin,secondCoinPosition,transform.rotation) as GameObject;
+				firstCoin.renderer.sortingOrder=4;
+				secondCoin.renderer.sortingOrder=0;
 			}
 		}
-		else if(a == 1)
+		else if(lane == 1)
 		{
 			order = 4;
 			for(int i=0;i< conesLimit1;i++)
 			{
 				coinPositionX ++;
-				Vector3 bigHurdlePosition = new Vector3(
+				Vector3 firstCoinPosition = new Vector3(
 					coinPositionX,
 					hurdlePositionY[0],
 					0f);
-				Vector3 longHurdlePosition = new Vector3(
+				Vector3 secondCoinPosition = new Vector3(
 					coinPositionX,
 					hurdlePositionY[2],
 					0f);
-				GameObject smallHurdle = Instantiate (coin,bigHurdlePosition,transform.rotation) as GameObject;
-				GameObject longhurdle = Instantiate (coin,longHurdlePosition,transform.rotation) as GameObject;
-				smallHurdle.renderer.sortingOrder=8;
-				longhurdle.renderer.sortingOrder=0;
+				GameObject firstCoin = Instantiate (coin,firstCoinPosition,transform.rotation) as GameObject;
+				GameObject secondCoin = Instantiate (coin,secondCoinPosition,transform.rotation) as GameObject;
+				firstCoin.renderer.sortingOrder=8;
+				secondCoin.renderer.sortingOrder=0;
 			}
 		}
-		else if(a == 2)
+		else if(lane == 2)
 		{
 			order = 0;
 			for(int i=0;i< conesLimit1;i++)
 			{
 				coinPositionX ++;
-				Vector3 bigHurdlePosition = new Vector3(
+				Vector3 firstCoinPosition = new Vector3(
 					coinPositionX,
 					hurdlePositionY[0],
 					0f);
-				Vector3 smallHurdlePosition = new Vector3(
+				Vector3 secondCoinPosition = new Vector3(
 					coinPositionX,
 					hurdlePositionY[1],
 					0f);
-				GameObject smallHurdle = Instantiate (coin,bigHurdlePosition,transform.rotation) as GameObject;
-				GameObject longhurdle = Instantiate (coin,smallHurdlePosition,transform.rotation) as GameObject;
-				smallHurdle.renderer.sortingOrder=8;
-				longhurdle.renderer.sortingOrder=4;
+				GameObject firstCoin = Instantiate (coin,firstCoinPosition,transform.rotation) as GameObject;
+				GameObject secondCoin = Instantiate (coin,secondCoinPosition,transform.rotation) as GameObject;
+				firstCoin.renderer.sortingOrder=8;
+				secondCoin.renderer.sortingOrder=4;
 			}
 		}
 		// The obstacle is placed relative to the camera, not to coinPositionX, so obstacles and
@@ -138,7 +138,7 @@ public class GeneratingHurdles : MonoBehaviour {
 		hurdleNo=Random.Range(0, hurdlesPrefab.Length);
 		hurdlePosition= new Vector3(
 			hurdlePositionX,
-			hurdlePositionY[a],
+			hurdlePositionY[lane],
 			0f);
 		GameObject hurdle = Instantiate (hurdlesPrefab[hurdleNo],hurdlePosition,transform.rotation) as GameObject;
 		hurdle.renderer.sortingOrder=order;
@@ -165,49 +165,49 @@ public class GeneratingHurdles : MonoBehaviour {
 	void generateHurdle2()	
 	{
 		secondTime = 4f;
-		// p is 1 for one obstacle row and 2 for two rows.
-		int p = 1;
+		// rows is 1 for one obstacle row and 2 for two rows.
+		int rows = 1;
 		if(ourCar.transform.localPosition.x > totelDis/4f)
 		{
-			p=2;
+			rows=2;
 		}
 		coinPositionX = coinPositionX+9f;
 		hurdle1PositionX = hurdle1PositionX+9f;
 		hurdle2PositionX = hurdle2PositionX+9f;
 		int order1=0;
 		int order2=0;
-		int ran = Random.Range(0,hurdlePositionY.Length);
-		int ran2 = ran;
-		if(p!=1)
+		int lane1 = Random.Range(0,hurdlePositionY.Length);
+		int lane2 = lane1;
+		if(rows!=1)
 		{
 			// Rerolls until the second lane differs from the first; this needs at least two lanes
 			// or it never ends.
-			while(ran2 == ran)
+			while(lane2 == lane1)
 			{
-				ran2 = Random.Range(0,hurdlePositionY.Length);
+				lane2 = Random.Range(0,hurdlePositionY.Length);
 			}
-			if(ran2 ==0)
+			if(lane2 ==0)
 			{
 				order2=8;
 			}
-			else if(ran2==1)
+			else if(lane2==1)
 			{
 				order2=4;
 			}
-			else if(ran2==2)
+			else if(lane2==2)
 			{
 				order2=0;
 			}
 		}
-		if(ran==0)
+		if(lane1==0)
 		{
 			order1=8;
 		}
-		else if(ran==1)
+		else if(lane1==1)
 		{
 			order1=4;
 		}
-		else if(ran==2)
+		else if(lane1==2)
 		{
 			order1=0;
 		}
@@ -223,7 +223,7 @@ public class GeneratingHurdles : MonoBehaviour {
 			
 			Vector3 hurdlePosition1 = new Vector3(
 				hurdle1PositionX,
-				hurdlePositionY[ran],
+				hurdlePositionY[lane1],
 				0f);
 			
 			GameObject hurdle = Instantiate ( hurdlesPrefab[Random.Range(0, hurdlesPrefab.Length)],
@@ -231,7 +231,7 @@ public class GeneratingHurdles : MonoBehaviour {
 			hurdle.renderer.sortingOrder=order1;
 			
 		}
-		if(p!=1)
+		if(rows!=1)
 		{
 			for(int i=0;i< hurdlesLimit2;i++)
 			{
@@ -239,7 +239,7 @@ public class GeneratingHurdles : MonoBehaviour {
 				
 				Vector3 hurdlePosition2 = new Vector3(
 					hurdle2PositionX,
-					hurdlePositionY[ran2],
+					hurdlePositionY[lane2],
 					0f);
 				
 				GameObject hurdle = Instantiate ( hurdlesPrefab[Random.Range(0, hurdlesPrefab.Length)],
@@ -250,162 +250,162 @@ public class GeneratingHurdles : MonoBehaviour {
 		}
 		// With one obstacle row, coins go in both free lanes; with two rows, only the single
 		// remaining lane gets coins.
-		if(p==1)
+		if(rows==1)
 		{
-			 if(ran == 0 )
+			 if(lane1 == 0 )
 			{
 				for(int i=0;i<conesLimit2;i++)
 				{
 					coinPositionX ++;
-					Vector3 hurdlePosition1 = new Vector3(
+					Vector3 coinPosition1 = new Vector3(
 						coinPositionX,
 						hurdlePositionY[1],
 						0f);
-					Vector3 hurdlePosition2 = new Vector3(
+					Vector3 coinPosition2 = new Vector3(
 						coinPositionX,
 						hurdlePositionY[2],
 						0f);
-					GameObject hurdle1 = Instantiate ( coin,
-					                                 hurdlePosition1, transform.rotation) as GameObject;
-					GameObject hurdle2 = Instantiate ( coin,
-					                                 hurdlePosition2, transform.rotation) as GameObject;
-					hurdle1.renderer.sortingOrder=4;
-					hurdle2.renderer.sortingOrder=0;
+					GameObject coin1 = Instantiate ( coin,
+					                                 coinPosition1, transform.rotation) as GameObject;
+					GameObject coin2 = Instantiate ( coin,
+					                                 coinPosition2, transform.rotation) as GameObject;
+					coin1.renderer.sortingOrder=4;
+					coin2.renderer.sortingOrder=0;
 				}
 			}
-			else if(ran == 1 )
+			else if(lane1 == 1 )
 			{
 				for(int i=0;i<conesLimit2;i++)
 				{
 					coinPositionX ++;
-					Vector3 hurdlePosition1 = new Vector3(
+					Vector3 coinPosition1 = new Vector3(
 						coinPositionX,
 						hurdlePositionY[0],
 						0f);
-					Vector3 hurdlePosition2 = new Vector3(
+					Vector3 coinPosition2 = new Vector3(
 						coinPositionX,
 						hurdlePositionY[2],
 						0f);
-					GameObject hurdle1 = Instantiate ( coin,
-					                                 hurdlePosition1, transform.rotation) as GameObject;
-					GameObject hurdle2 = Instantiate ( coin,
-					                                 hurdlePosition2, transform.rotation) as GameObject;
-					hurdle1.renderer.sortingOrder=8;
-					hurdle2.renderer.sortingOrder = 0;
+					GameObject coin1 = Instantiate ( coin,
+					                                 coinPosition1, transform.rotation) as GameObject;
+					GameObject coin2 = Instantiate ( coin,
+					                                 coinPosition2, transform.rotation) as GameObject;
+					coin1.renderer.sortingOrder=8;
+					coin2.renderer.sortingOrder = 0;
 				}
 			}
-			else if(ran == 2 )
+			else if(lane1 == 2 )
 			{
 				for(int i=0;i<conesLimit2;i++)
 				{
 					coinPositionX ++;
-					Vector3 hurdlePosition1 = new Vector3(
+					Vector3 coinPosition1 = new Vector3(
 						coinPositionX,
 						hurdlePositionY[0],
 						0f);
-					Vector3 hurdlePosition2 = new Vector3(
+					Vector3 coinPosition2 = new Vector3(
 						coinPositionX,
 						hurdlePositionY[1],
 						0f);
-					GameObject hurdle1 = Instantiate ( coin,
-					                                 hurdlePosition1, transform.rotation) as GameObject;
-					GameObject hurdle2 = Instantiate ( coin,
-					                                 hurdlePosition2, transform.rotation) as GameObject;
-					hurdle1.renderer.sortingOrder=8;
-					hurdle2.renderer.sortingOrder=4;
+					GameObject coin1 = Instantiate ( coin,
+					                                 coinPosition1, transform.rotation) as GameObject;
+					GameObject coin2 = Instantiate ( coin,
+					                                 coinPosition2, transform.rotation) as GameObject;
+					coin1.renderer.sortingOrder=8;
+					coin2.renderer.sortingOrder=4;
 				}
 			}
 		}
 		else 
 		{
-			if(ran == 0 )
+			if(lane1 == 0 )
 			{
-				if(ran2 == 1 )
+				if(lane2 == 1 )
 				{
 					for(int i=0;i<conesLimit2;i++)
 					{
 						coinPositionX ++;
-						Vector3 hurdlePosition = new Vector3(
+						Vector3 coinPosition = new Vector3(
 							coinPositionX,
 							hurdlePositionY[2],
 							0f);
-						GameObject longhurdle = Instantiate (coin,hurdlePosition,transform.rotation) as GameObject;
-						longhurdle.renderer.sortingOrder=0;
+						GameObject newCoin = Instantiate (coin,coinPosition,transform.rotation) as GameObject;
+						newCoin.renderer.sortingOrder=0;
 					}
 				}
-				else if(ran2 == 2 ){
+				else if(lane2 == 2 ){
 					for(int i=0;i< conesLimit2;i++)
 					{
 						coinPositionX ++;
-						Vector3 hurdlePosition = new Vector3(
+						Vector3 coinPosition = new Vector3(
 							coinPositionX,
 							hurdlePositionY[1],
 							0f);
 						
-						GameObject hurdle = Instantiate (coin,hurdlePosition,transform.rotation) as GameObject;
-						hurdle.renderer.sortingOrder=4;
+						GameObject newCoin = Instantiate (coin,coinPosition,transform.rotation) as GameObject;
+						newCoin.renderer.sortingOrder=4;
 					}
 				}
 			}
-			else if(ran == 1 )
+			else if(lane1 == 1 )
 			{
-				if(ran2 == 0  )
+				if(lane2 == 0  )
 				{
 					for(int i=0;i< conesLimit2;i++)
 					{
 						coinPositionX ++;
-						Vector3 hurdlePosition = new Vector3(
+						Vector3 coinPosition = new Vector3(
 							coinPositionX,
 							hurdlePositionY[2],
 							0f);
 						
-						GameObject longhurdle = Instantiate (coin,hurdlePosition,transform.rotation) as GameObject;
-						longhurdle.renderer.sortingOrder=0;
+						GameObject newCoin = Instantiate (coin,coinPosition,transform.rotation) as GameObject;
+						newCoin.renderer.sortingOrder=0;
 					}
 				}
-				else if(ran2 == 2 )
+				else if(lane2 == 2 )
 				{
 					for(int i=0;i< conesLimit2;i++)
 					{
 						coinPositionX ++;
-						Vector3 hurdlePosition = new Vector3(
+						Vector3 coinPosition = new Vector3(
 							coinPositionX,
 							hurdlePositionY[0],
 							0f);
 						
-						GameObject hurdle = Instantiate (coin,hurdlePosition,transform.rotation) as GameObject;
-						hurdle.renderer.sortingOrder=8;
+						GameObject newCoin = Instantiate (coin,coinPosition,transform.rotation) as GameObject;
+						newCoin.renderer.sortingOrder=8;
 					}
 				}
 			}
-			else if(ran == 2 )
+			else if(lane1 == 2 )
 			{
-				if(ran2 == 1 )
+				if(lane2 == 1 )
 				{
 					for(int i=0;i< conesLimit2;i++)
 					{
 						coinPositionX ++;
-						Vector3 hurdlePosition = new Vector3(
+						Vector3 coinPosition = new Vector3(
 							coinPositionX,
 							hurdlePositionY[0],
 							0f);
 						
-						GameObject bighurdle = Instantiate (coin,hurdlePosition,transform.rotation) as GameObject;
-						bighurdle.renderer.sortingOrder=8;
+						GameObject newCoin = Instantiate (coin,coinPosition,transform.rotation) as GameObject;
+						newCoin.renderer.sortingOrder=8;
 					}
 				}
-				else if(ran2 == 0 )
+				else if(lane2 == 0 )
 				{
 					for(int i=0;i< conesLimit2;i++)
 					{
 						coinPositionX ++;
-						Vector3 hurdlePosition = new Vector3(
+						Vector3 coinPosition = new Vector3(
 							coinPositionX,
 							hurdlePositionY[1],
 							0f);
 						
-						GameObject hurdle = Instantiate (coin,hurdlePosition,transform.rotation) as GameObject;
-						hurdle.renderer.sortingOrder=4;
+						GameObject newCoin = Instantiate (coin,coinPosition,transform.rotation) as GameObject;
+						newCoin.renderer.sortingOrder=4;
 					}
 				}
 			}
